@@ -26,6 +26,14 @@ namespace SimpleShiftMaking.View
             lblMsg.Content = string.Empty;
             lblMsg.Background = ShiftLayout.Background;
 
+            // 列数・行数の選択肢（ViewModelと同じ2桁の文字列）
+            for (int iCount = 1; iCount <= 31; iCount++)
+            {
+                string wkCount = (iCount + 100).ToString(CultureInfo.CurrentCulture).Substring(1, 2);
+                CmbCol.Items.Add(wkCount);
+                CmbRow.Items.Add(wkCount);
+            }
+
             // 新しくViewModelのインスタンスを作成してDataContextに登録する
             mViewModel = new ViewModelOfLayout();
             this.DataContext = mViewModel;
@@ -56,7 +64,8 @@ namespace SimpleShiftMaking.View
                         {
                             Mode = System.Windows.Data.BindingMode.TwoWay,
                             UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged,
-                            ValidatesOnDataErrors = true
+                            ValidatesOnDataErrors = true,
+                            ValidationRules = { new RuleOShiftTableLayout() }
                         },
                         IsReadOnly = false,
                         CanUserResize = true,

@@ -3,8 +3,6 @@ using Microsoft.Win32;
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Windows.Media;
-using CommonModule;
-using CommonModule.LogicOfWindow;
 using System.Data;
 using System.Collections.Generic;
 
