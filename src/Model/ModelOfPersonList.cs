@@ -162,6 +162,8 @@ namespace SimpleShiftMaking.Model
                 {
                     ArrayList wkKey;
                     ArrayList wkValue;
+                    // The file is rewritten from the list, so deleted and renamed people leave it.
+                    this.mXml.Clear();
                     foreach (ModelOfPersonInfo List in this.PersonList)
                     {
                         // People flagged for deletion or with any empty field are not written, but

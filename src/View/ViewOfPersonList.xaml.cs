@@ -30,6 +30,11 @@ namespace SimpleShiftMaking.View
             this.btnCancel.Content = Properties.ButtonOfClear;
             this.btnSave.Content = Properties.ButtonOfSave;
             this.btnClose.Content = Properties.ButtonOfClose;
+            this.PersonalName.Header = Properties.DataOfFirstName;
+            this.Tel.Header = Properties.DataOfTel;
+            this.Adress.Header = Properties.DataOfAdress;
+            this.Color.Header = Properties.DataOfPersonalColorName;
+            this.PersonalColor.Header = Properties.DataOfPersonalColorValue;
 
             this.lblMsg.Content = string.Empty;
             // The message label takes the grid's background so an empty label blends in; the same
@@ -40,6 +45,8 @@ namespace SimpleShiftMaking.View
             // against nothing.
             this.mViewModel = new ViewModelOfPersonList();
             this.DataContext = this.mViewModel;
+            // The combo box column is not in the visual tree, so its choices are handed over here.
+            this.Color.ItemsSource = this.mViewModel.ColorList;
             this.lblMsg.Focus();
         }
         #endregion
