@@ -102,13 +102,13 @@ namespace SimpleShiftMaking.Model
                 // The data folder, staff file and layout file must already exist. Only the shift
                 // data file is created when it is missing.
                 if (!Directory.Exists(lpath)) { throw new Exception(Resources.ErrOfDataFileAccess); }
-                if (!File.Exists(lpath + Resources.NameOfPersonInfo)) { throw new Exception(Resources.ErrOfDataFileAccess); }
+                if (!File.Exists(Path.Combine(lpath, Resources.NameOfPersonInfo))) { throw new Exception(Resources.ErrOfDataFileAccess); }
 
                 // 職員情報リソースのロード
                 mPersonalInfoOfXml = new XmlMultiAccess(lpath);
                 _ = mPersonalInfoOfXml.Create(Resources.NameOfPersonInfo, false);
 
-                if (!File.Exists(lpath + Resources.NameOfShiftLayout)) { throw new Exception(Resources.ErrOfDataFileAccess); }
+                if (!File.Exists(Path.Combine(lpath, Resources.NameOfShiftLayout))) { throw new Exception(Resources.ErrOfDataFileAccess); }
 
                 // シフトレイアウトデータのロード
                 mShiftLayout = new XmlMultiAccess(lpath);
@@ -283,7 +283,7 @@ namespace SimpleShiftMaking.Model
                 // Takes the text between the two slashes and lmon takes the rest. For "2024/3/5"
                 // these are "3" and "5".
                 string lyear = sDate.Substring((lnow1 + 1), (lnow2 - lnow1));
-                string lmon = sDate.Substring(lnow2 + lyear.Length);
+                string lmon = sDate.Substring(lnow2 + 2);
 
                 // Adding 100 and keeping characters 1 and 2 pads each part to two digits, so
                 // "2024/3/5" becomes "20240305". This only works for values from 0 to 99.
@@ -391,12 +391,12 @@ namespace SimpleShiftMaking.Model
         /// <returns></returns>
         public void GetInitialData()
         {
-            // Undoes unsaved edits by restoring the copy taken on the last load or save. This does
-            // nothing if no date has been loaded yet.
+            // Undoes unsaved edits by reloading the date from the last load or save, so both
+            // ShiftTable and the painted names in ShiftDatas go back. This does nothing if no date
+            // has been loaded yet.
             if (ShiftTable != null)
             {
-                ShiftTable.Dispose();
-                ShiftTable = MOriginal_ShiftTable.Copy();
+                _ = GetData(DateOfShift);
             }
         }
 

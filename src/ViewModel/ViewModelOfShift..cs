@@ -152,11 +152,11 @@ namespace SimpleShiftMaking.ViewModel
                         wkEx.SetExcelCellData(iRow + 1, 0, this.mModel.ShiftTable.Rows[iRow][0].ToString(), Brushes.White, fontsize);
                     }
 
-                    for (int iRow = 0; iRow < this.mModel.ShiftDatas.Count; iRow++)
+                    for (int iRow = 0; iRow < this.mModel.ShiftDatas[0].Count; iRow++)
                     {
-                        // The column count is taken from the first ShiftDatas entry. This loop
-                        // throws if ShiftDatas is empty while it has rows.
-                        for (int iCol = 1; iCol < this.mModel.ShiftDatas[0].Count; iCol++)
+                        // ShiftDatas is indexed by column, then row, so the row count is taken
+                        // from the first ShiftDatas entry and the column count from ShiftDatas.
+                        for (int iCol = 1; iCol < this.mModel.ShiftDatas.Count; iCol++)
                         {
                             wkEx.SetExcelCellData(iRow + 1, iCol, this.mModel.ShiftDatas[iCol][iRow].Name, this.mModel.ShiftDatas[iCol][iRow].PersonalColor, fontsize);
                         }
