@@ -16,8 +16,8 @@ using SimpleShiftMaking.Properties;
 namespace SimpleShiftMaking.Model
 {
     /// <summary>
-    /// Holds the roster for one date. ShiftTable is what gets shown, ShiftDatas holds the names and
-    /// colours per column and row, and MOriginal_ShiftTable is the snapshot used for undo.
+    /// Holds the roster for one date. ShiftTable is what gets shown, and ShiftDatas holds the names
+    /// and colours per column and row.
     /// </summary>
     internal class ModelOfShift:IDisposable
     {
@@ -53,7 +53,6 @@ namespace SimpleShiftMaking.Model
 
         public DataTable ShiftTable { get; set; }   // シフト情報
         public ObservableCollection<List<ShiftData>> ShiftDatas { get; set; } // シフト情報
-        public DataTable MOriginal_ShiftTable { get; set; } // シフト情報
 
         ArrayList mColors; // 個人カラー情報
         /// <summary>
@@ -199,11 +198,10 @@ namespace SimpleShiftMaking.Model
                 {
                     ShiftDatas = new ObservableCollection<List<ShiftData>>();
                 }
-                // The old table and its snapshot are disposed before the grid is rebuilt.
+                // The old table is disposed before the grid is rebuilt.
                 if (ShiftTable != null)
                 {
                     ShiftTable.Dispose();
-                    if (MOriginal_ShiftTable != default) { MOriginal_ShiftTable.Dispose(); }
                 }
 
                 ShiftTable = new DataTable();
@@ -258,9 +256,6 @@ namespace SimpleShiftMaking.Model
                     else { lret = true; }
                 }
                 else { lret = true; }
-
-                // The snapshot is taken after filling, so undo returns to the loaded state.
-                MOriginal_ShiftTable = ShiftTable.Copy();
 
             }
             catch { throw; }
@@ -391,9 +386,9 @@ namespace SimpleShiftMaking.Model
         /// <returns></returns>
         public void GetInitialData()
         {
-            // Undoes unsaved edits by reloading the date from the last load or save, so both
-            // ShiftTable and the painted names in ShiftDatas go back. This does nothing if no date
-            // has been loaded yet.
+            // Undoes unsaved edits by reloading the date's roster as last saved, so both ShiftTable
+            // and the painted names in ShiftDatas go back. This does nothing if no date has been
+            // loaded yet.
             if (ShiftTable != null)
             {
                 _ = GetData(DateOfShift);
@@ -456,8 +451,7 @@ namespace SimpleShiftMaking.Model
                 // 保存した場合はデータを格納する
                 if(lret)
                 {
-                    // After a successful write, the grid is refreshed from ShiftDatas and
-                    // snapshotted, so GetInitialData later returns to this saved state.
+                    // After a successful write, the grid is refreshed from ShiftDatas.
                     for (int lii = 1; lii < ShiftDatas.Count; lii++)
                     {
                         for (int ljj = 0; ljj < ShiftDatas[lii].Count; ljj++)
@@ -465,9 +459,6 @@ namespace SimpleShiftMaking.Model
                             ShiftTable.Rows[ljj][lii] = new StringBuilder(ShiftDatas[lii][ljj].Name);
                         }
                     }
-                    // The old snapshot is disposed before it is replaced.
-                    MOriginal_ShiftTable.Dispose();
-                    MOriginal_ShiftTable = ShiftTable.Copy();
                 }
             }
             catch { throw; }
