@@ -171,8 +171,8 @@ namespace SimpleShiftMaking.Model
                         wkData[1] = this.ShiftTableLayout.Rows[iRow][0].ToString();
                         wkValue.Add(wkData);
                     }
+                    wkAnswer = this.mXml.Add(wkKey, wkValue, true);
                 }
-                wkAnswer = this.mXml.Add(wkKey, wkValue, true);
                 if (wkAnswer)
                 {
                     wkAnswer = this.mXml.Save();

@@ -108,10 +108,10 @@ namespace SimpleShiftMaking.Model
         /// <returns>複製</returns>
         public ModelOfPersonInfo Clone(ModelOfPersonInfo pSource)
         {
-            // Del and PersonalColor are copied from this instance and every other field comes from
-            // pSource. Tel and Color are copied into the fields directly, so the setters'
-            // formatting and lookup are skipped.
-            return new ModelOfPersonInfo() { Del = this.Del, PersonalName = pSource.PersonalName, Adress = pSource.Adress, mTel = pSource.mTel, mColor = pSource.mColor, PersonalColor = this.PersonalColor };
+            // Del is copied from this instance and every other field comes from pSource. Tel and
+            // Color are copied into the fields directly, so the setters' formatting and lookup are
+            // skipped.
+            return new ModelOfPersonInfo() { Del = this.Del, PersonalName = pSource.PersonalName, Adress = pSource.Adress, mTel = pSource.mTel, mColor = pSource.mColor, PersonalColor = pSource.PersonalColor };
         }
     }
 }

@@ -352,10 +352,15 @@ namespace SimpleShiftMaking.View
 
         /// <summary>
         /// Sets every cell as the current cell in turn, so each one raises GotFocus and gets its
-        /// stored colour applied.
+        /// stored colour applied. The selected name and the eraser are held off meanwhile, so the
+        /// walk paints nothing, and are given back afterwards.
         /// </summary>
         private void RefreshBckgroundColor()
         {
+            bool wkErase = this.EraseProperty;
+            string wkName = this.PersonalNameProperty;
+            this.EraseProperty = false;
+            this.PersonalNameProperty = string.Empty;
             for (int r = 0; r < this.dgShift.Items.Count; r++)
             {
                 for (int c = 0; c < this.dgShift.Columns.Count; c++)
@@ -367,6 +372,8 @@ namespace SimpleShiftMaking.View
                 }
             }
             this.dgShift.Focus();
+            this.EraseProperty = wkErase;
+            this.PersonalNameProperty = wkName;
         }
 
         private void DpCalendar_CalendarClosed(object sender, RoutedEventArgs e)
@@ -422,7 +429,7 @@ namespace SimpleShiftMaking.View
                     Title = Properties.StringOfDialogHeader,
                     InitialDirectory = AppDomain.CurrentDomain.BaseDirectory + Properties.NameOfDataFolder,
                     CreatePrompt = true,
-                    FileName = Properties.StringOfShiftRowHeder + "_" + this.dpCalendar.SelectedDate.ToString().Replace("/", string.Empty).Substring(0, 8).Trim(),
+                    FileName = Properties.StringOfShiftRowHeder + "_" + this.dpCalendar.SelectedDate?.ToString("yyyyMMdd", CultureInfo.InvariantCulture),
                     OverwritePrompt = true,
                     Filter = Properties.EXCEL_FILTER
                 };

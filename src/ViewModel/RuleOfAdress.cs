@@ -18,8 +18,8 @@ namespace SimpleShiftMaking.ViewModel
                 wkResult.OfAdress = false;
                 if (!string.IsNullOrEmpty(wkVal))
                 {
-                    //@が１文字でかつ.も１文字の場合だけOK
-                    if ((wkVal.Where(c => c == '@').Count() != 1) || (wkVal.Where(c => c == '.').Count() != 1))
+                    //@が１文字でかつ.が１文字以上の場合だけOK
+                    if ((wkVal.Where(c => c == '@').Count() != 1) || (wkVal.Where(c => c == '.').Count() < 1))
                     {
                         wkResult.Message = Resources.MsgOfNotCorrectAdress;
                         return new ValidationResult(false, Resources.MsgOfNotCorrectAdress);

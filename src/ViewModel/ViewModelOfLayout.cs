@@ -277,6 +277,7 @@ namespace SimpleShiftMaking.ViewModel
                             {
                                 this.mModel.ShiftTableLayout.Rows[r][c] = this.ShiftTableLayout[r][c];
                             }
+                            else { this.mModel.ShiftTableLayout.Rows[r][c] = DBNull.Value; }
                         }
                     }
 

@@ -31,13 +31,13 @@ namespace SimpleShiftMaking.ViewModel
             get => mModel.DateOfShift;
             set
             {
-                // The reload runs only when the date actually changes. A failed load throws
-                // instead of showing a stale table.
+                // The reload runs only when the date actually changes. The new table is shown even
+                // when no saved entry fits the layout, which then throws.
                 if (mModel.DateOfShift != value)
                 {
                     mModel.DateOfShift = value;
                     if (mModel.GetData(value)) OnPropertyChanged(nameof(ShiftTable));
-                    else throw new Exception(Properties.Resources.ErrOfLogic);
+                    else { OnPropertyChanged(nameof(ShiftTable)); throw new Exception(Properties.Resources.ErrOfLogic); }
                 }
             }
         }

@@ -87,5 +87,22 @@ namespace SimpleShiftMaking.Tests
             Assert.Equal(new[] { "", "早番" }, wkReread.ShiftTableLayout[0]);
             Assert.Equal(new[] { "売場", "" }, wkReread.ShiftTableLayout[2]);
         }
+
+        [Fact]
+        public void ClearedHeadingsAreSavedEmpty()
+        {
+            SaveTwoByThree();
+
+            using (ViewModelOfLayout wkViewModel = new())
+            {
+                wkViewModel.ShiftTableLayout[0][1] = string.Empty;
+                wkViewModel.ShiftTableLayout[2][0] = " ";
+                Assert.True(wkViewModel.Save());
+            }
+
+            using ViewModelOfLayout wkReread = new();
+            Assert.Equal(new[] { "", "", "遅番" }, wkReread.ShiftTableLayout[0]);
+            Assert.Equal("", wkReread.ShiftTableLayout[2][0]);
+        }
     }
 }
