@@ -36,8 +36,9 @@ namespace SimpleShiftMaking.ViewModel
                 if (mModel.DateOfShift != value)
                 {
                     mModel.DateOfShift = value;
-                    if (mModel.GetData(value)) OnPropertyChanged(nameof(ShiftTable));
-                    else { OnPropertyChanged(nameof(ShiftTable)); throw new Exception(Properties.Resources.ErrOfLogic); }
+                    bool wkLoaded = mModel.GetData(value);
+                    OnPropertyChanged(nameof(ShiftTable));
+                    if (!wkLoaded) throw new Exception(Properties.Resources.ErrOfLogic);
                 }
             }
         }
