@@ -133,21 +133,20 @@ namespace SimpleShiftMaking.Model
                 mInfoOfRow = GetValue(lrarow);
 
                 // 職員情報をすべて取得
-                larkey = new ArrayList();
                 ArrayList larall = mPersonalInfoOfXml.GetAll();
                 if (larall == default || larall.Count == 0) { throw new Exception(Resources.ErrOfOperation); }
                 PersonalInfo = new ArrayList();
                 // Staff data comes in threes, and only the third item of each, when it is an
-                // ArrayList, holds the fields. Item 0 is the job type and item 2 is the name.
+                // ArrayList, holds the fields. Item 0 is the name and item 2 is the colour name.
                 for (int lii = 2; lii < larall.Count; lii += 3)
                 {
                     if (larall[lii].GetType() == typeof(ArrayList))
                     {
-                        ArrayList lwww = new ArrayList();
+                        ArrayList lperson = new ArrayList();
                         ArrayList lar = (ArrayList)larall[lii];
-                        lwww.Add(lar[0]);                       //0:職種
-                        lwww.Add(lar[2]);                       //2:氏名
-                        PersonalInfo.Add(lwww);
+                        lperson.Add(lar[0]);                    //0:氏名
+                        lperson.Add(lar[2]);                    //2:表示色
+                        PersonalInfo.Add(lperson);
                     }
                 }
                 // Throws if there are no columns, no rows or no staff.
@@ -274,17 +273,17 @@ namespace SimpleShiftMaking.Model
                 // Finds the second slash by searching after the first one and shifting back by
                 // lnow1, which lands one before it. For "2024/3/5", lnow1 is 4 and lnow2 is 5.
                 int lnow2 = sDate.Substring(lnow1 + 1).IndexOf("/", StringComparison.CurrentCulture) + lnow1;
-                string lpre = sDate.Substring(0, lnow1);
-                // Takes the text between the two slashes and lmon takes the rest. For "2024/3/5"
-                // these are "3" and "5".
-                string lyear = sDate.Substring((lnow1 + 1), (lnow2 - lnow1));
-                string lmon = sDate.Substring(lnow2 + 2);
+                string lyear = sDate.Substring(0, lnow1);
+                // lmon takes the text between the two slashes and lday takes the rest. For
+                // "2024/3/5" these are "3" and "5".
+                string lmon = sDate.Substring((lnow1 + 1), (lnow2 - lnow1));
+                string lday = sDate.Substring(lnow2 + 2);
 
                 // Adding 100 and keeping characters 1 and 2 pads each part to two digits, so
                 // "2024/3/5" becomes "20240305". This only works for values from 0 to 99.
-                lret = lpre +
-                    (int.Parse(lyear, CultureInfo.CurrentCulture) + 100).ToString(CultureInfo.CurrentCulture).Substring(1, 2) +
-                    (int.Parse(lmon, CultureInfo.CurrentCulture) + 100).ToString(CultureInfo.CurrentCulture).Substring(1, 2);
+                lret = lyear +
+                    (int.Parse(lmon, CultureInfo.CurrentCulture) + 100).ToString(CultureInfo.CurrentCulture).Substring(1, 2) +
+                    (int.Parse(lday, CultureInfo.CurrentCulture) + 100).ToString(CultureInfo.CurrentCulture).Substring(1, 2);
             }
             catch { throw; }
             return lret;
