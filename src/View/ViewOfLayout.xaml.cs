@@ -71,7 +71,7 @@ namespace SimpleShiftMaking.View
                         CanUserResize = true,
                         CanUserSort = false,
                         EditingElementStyle = (Style)DgShiftTableLayout.Resources["errorStyleOfShiftTableLayout"]
-                    }); ;
+                    });
                     idx++;
                 }
             }
@@ -203,8 +203,6 @@ namespace SimpleShiftMaking.View
                 {
                     return;
                 }
-                var temp = this.DgShiftTableLayout.CurrentCell;
-
                 //1行目不確定（起動時はこの状態）
                 if (this.DgShiftTableLayout.CurrentCell.Column == null)
                 {

@@ -64,7 +64,7 @@ namespace SimpleShiftMaking.View
             // Reloads the person list from the view model, dropping any unsaved edits in the grid.
             this.mViewModel.GetInitilList();
 
-            InputResult ir = InputResult.Reset;
+            _ = InputResult.Reset;
         }
         #endregion
 
@@ -87,13 +87,11 @@ namespace SimpleShiftMaking.View
                     {
                         if (this.mViewModel.Save())
                         {
-                            const MessageBoxButton MB = MessageBoxButton.OK;
-                            MessageBox.Show(Properties.MsgOfNormalEnd, Properties.StringOfWorker, MB);
+                            MessageBox.Show(Properties.MsgOfNormalEnd, Properties.StringOfWorker, MessageBoxButton.OK);
                         }
                         else
                         {
-                            const MessageBoxButton MB = MessageBoxButton.OK;
-                            MessageBox.Show(Properties.ErrOfSave, Properties.StringOfWorker, MB);
+                            MessageBox.Show(Properties.ErrOfSave, Properties.StringOfWorker, MessageBoxButton.OK);
 
                             // The window closes only when saving fails; a successful save leaves
                             // it open for further edits.
@@ -105,10 +103,9 @@ namespace SimpleShiftMaking.View
                 {
                     this.lblMsg.Content = ir.Message;
 
-                    const MessageBoxButton MB = MessageBoxButton.OK;
-                    MessageBox.Show(Properties.MsgOfStop, Properties.StringOfWorker, MB);
+                    MessageBox.Show(Properties.MsgOfStop, Properties.StringOfWorker, MessageBoxButton.OK);
 
-                    ir = InputResult.Reset;
+                    _ = InputResult.Reset;
                     this.lblMsg.Content = string.Empty;
                 }
             }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Globalization;
-using System.Text;
 using System.Windows.Controls;
 
 namespace SimpleShiftMaking.ViewModel
@@ -80,7 +79,6 @@ namespace SimpleShiftMaking.ViewModel
         public ViewModelOfLayout()
         {
             // Modelの情報を取得
-            if (this.mModel != null) { this.mModel = null; }
             this.mModel = new ModelOfLayout();
             // The DataTable is copied into string lists that the UI can address by position.
             this.ShiftTableLayout = this.Wrapping(this.mModel.ShiftTableLayout);
@@ -157,8 +155,7 @@ namespace SimpleShiftMaking.ViewModel
                     {
                         for (int c = 0; c < diff; c++)
                         {
-                            StringBuilder sb = new StringBuilder();
-                            this.ShiftTableLayout[r].Add(sb.ToString());
+                            this.ShiftTableLayout[r].Add(string.Empty);
                         }
                     }
                 }
@@ -205,8 +202,7 @@ namespace SimpleShiftMaking.ViewModel
                         List<string> ls = new List<string>();
                         for (int c = 0; c < rowCount; c++)
                         {
-                            StringBuilder sb = new StringBuilder();
-                            ls.Add(sb.ToString());
+                            ls.Add(string.Empty);
                         }
 
                         this.ShiftTableLayout.Add(ls);

@@ -47,7 +47,7 @@ namespace SimpleShiftMaking.ViewModel
                     foreach (ArrayList wkList in brushList) this.ColorList.Add(wkList[0].ToString());
                 }
 
-                InputResult wkResult = InputResult.Create;
+                _ = InputResult.Create;
             }
             catch { throw; }
         }

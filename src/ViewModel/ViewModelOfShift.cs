@@ -143,7 +143,7 @@ namespace SimpleShiftMaking.ViewModel
                     wkEx.CreateContainer(this.mModel.ShiftTable.Rows.Count + 1, this.mModel.ShiftTable.Columns.Count, false);
                     for (int iCol = 0; iCol < this.mModel.ShiftTable.Columns.Count; iCol++)
                     {
-                        wkEx.SetExcelCellData(0, iCol, this.mModel.ShiftTable.Columns[iCol].ColumnName.ToString(), Brushes.White, fontsize);
+                        wkEx.SetExcelCellData(0, iCol, this.mModel.ShiftTable.Columns[iCol].ColumnName, Brushes.White, fontsize);
                     }
 
                     for (int iRow = 0; iRow < this.mModel.ShiftTable.Rows.Count; iRow++)
