@@ -44,8 +44,7 @@ namespace SimpleShiftMaking.ViewModel
         }
 
         /// <summary>
-        /// Null after Dispose has cleared and released nothing else; the collection itself stays
-        /// referenced but empty.
+        /// 勤務メンバー一覧。Dispose の後は空になる
         /// </summary>
         public ObservableCollection<ViewModelOfCellIncludePersonal> PersonalInfo { get => this.mPersonalInfo; }
 
